@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace CounterCaller
+{
+    class clsDef
+    {
+    }
+}
