@@ -101,6 +101,8 @@ namespace CounterCaller
                         logoHeight = (Int32)Math.Round(logoImg.Height * ratio);
                     }
                     e.Graphics.DrawImage(logoImg, 0, 0, logoWidth, logoHeight);
+                    logoImg.Dispose();
+                    ms.Dispose();
                     offsetTop += logoHeight + 10;
 
                 }
@@ -168,6 +170,10 @@ namespace CounterCaller
                 if (fontItalic)
                 {
                     style |= FontStyle.Italic;
+                }
+                if (fontPrint != null)
+                {
+                    fontPrint.Dispose();
                 }
                 fontPrint = new Font(fontName, fontSize, style, GraphicsUnit.Point);
 

@@ -26,6 +26,7 @@ namespace CounterCaller
                 {
                     fTemp = new Font(font.FontFamily, fTempSize);
                     fHeight = graphics.MeasureString(strText, fTemp, intWidth).Height;
+                    fTemp.Dispose();
                     if (fHeight > intHeight)
                     {
                         fTempSize -= 1;
