@@ -63,7 +63,7 @@ namespace CounterCaller
             {
 
                 PaperSize psize = new PaperSize("Receipt 80", 280, 12897);
-                pageWidth = 280;
+                pageWidth = psize.Width;
 
                 PrintDocument pd = new PrintDocument();
                 pd.DefaultPageSettings.PaperSize = psize;
