@@ -182,23 +182,19 @@ namespace CounterCaller
                 offsetTop += topDistance;
 
                 bool conditionLoop = strTextToPrint.Length > 0;
-                string strTemp = "";
 
                 while (strTextToPrint.Length > 0)
                 {
                     int iCountSpace = 0;
-                    string strTempX = "";
-                    string strTempY = "";
+                    string strLine = "";
 
                     if ((strTextToPrint.Split(' ').Length - 1) <= maxLenText)
                     {
-                        strTempX = strTextToPrint;
-                        strTempY = "";
-                        strTextToPrint = strTempY;
-                        strTemp = strTempX;
+                        strLine = strTextToPrint;
+                        strTextToPrint = "";
 
                         Rectangle drawRectA = new Rectangle(marginLeft + leftDistance, offsetTop, pageWidth - (marginLeft + marginRight + leftDistance + rightDistance), offsetLine);
-                        graphics.DrawString(strTemp, fontPrint, Brushes.Black, drawRectA, oStfA);
+                        graphics.DrawString(strLine, fontPrint, Brushes.Black, drawRectA, oStfA);
                         if (strTextToPrint.Length > 0)
                         {
                             offsetTop += offsetLine;
@@ -214,22 +210,16 @@ namespace CounterCaller
 
                         if (iCountSpace >= maxLenText)
                         {
-                            strTempX = strTextToPrint.Substring(0, i);
-                            strTempY = strTextToPrint.Substring(i + 1, strTextToPrint.Length - strTempX.Length - 1);
-                            strTextToPrint = strTempY;
-                            strTemp = strTempX;
+                            strLine = strTextToPrint.Substring(0, i);
+                            strTextToPrint = strTextToPrint.Substring(i + 1, strTextToPrint.Length - strLine.Length - 1);
 
                             Rectangle drawRectB = new Rectangle(marginLeft + leftDistance, offsetTop, pageWidth - (marginLeft + marginRight + leftDistance + rightDistance), offsetLine);
-                            graphics.DrawString(strTemp, fontPrint, Brushes.Black, drawRectB, oStfA);
+                            graphics.DrawString(strLine, fontPrint, Brushes.Black, drawRectB, oStfA);
                             if (strTextToPrint.Length > 0)
                             {
                                 offsetTop += offsetLine;
-                                break;
                             }
-                            else
-                            {
-                                break;
-                            }
+                            break;
                         }
                     }
                 }
