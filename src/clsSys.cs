@@ -19,12 +19,11 @@ namespace CounterCaller
             try
             {
                 Single fTempSize = 72;
-                Single fHeight = (intHeight + 1);
-                Font fTemp = font;
+                Single fHeight = intHeight + 1;
 
                 while (fTempSize > 5 && fHeight > intHeight)
                 {
-                    fTemp = new Font(font.FontFamily, fTempSize);
+                    Font fTemp = new Font(font.FontFamily, fTempSize);
                     fHeight = graphics.MeasureString(strText, fTemp, intWidth).Height;
                     fTemp.Dispose();
                     if (fHeight > intHeight)
@@ -51,10 +50,9 @@ namespace CounterCaller
             {
                 Single fTempSize = 72;
 
-                Single fNewSize = 72;
                 for (Int32 i = 1; i <= listLinhVuc.Count; i++)
                 {
-                    fNewSize = getFontSizeByWidthHeightAndContent(listLinhVuc[i-1].linhVucTen, intWidth, intHeight, fFont, graphics);
+                    Single fNewSize = getFontSizeByWidthHeightAndContent(listLinhVuc[i-1].linhVucTen, intWidth, intHeight, fFont, graphics);
                     if (fTempSize > fNewSize)
                     {
                         fTempSize = fNewSize;
