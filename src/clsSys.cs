@@ -74,58 +74,58 @@ namespace CounterCaller
 
             try
             {
-                string strPassTmp = "";
+                string strKey = "";
                 string strTmp = "";
                 StreamReader sr = new StreamReader((clsVar.appPath) + "config.ini", Encoding.UTF8);
                 while (!sr.EndOfStream)
                 {
                     strTmp = sr.ReadLine();
-                    strPassTmp = "so_quay=";
-                    if (strTmp.Length > strPassTmp.Length)
+                    strKey = "so_quay=";
+                    if (strTmp.Length > strKey.Length)
                     {
-                        if (strTmp.Substring(0, strPassTmp.Length) == strPassTmp)
+                        if (strTmp.Substring(0, strKey.Length) == strKey)
                         {
-                            clsVar.QuayID = strTmp.Substring(strPassTmp.Length, strTmp.Length - strPassTmp.Length);
+                            clsVar.QuayID = strTmp.Substring(strKey.Length, strTmp.Length - strKey.Length);
                             continue;
                         }
                     }
 
-                    strPassTmp = "serverurl=";
-                    if (strTmp.Length > strPassTmp.Length)
+                    strKey = "serverurl=";
+                    if (strTmp.Length > strKey.Length)
                     {
-                        if (strTmp.Substring(0, strPassTmp.Length) == strPassTmp)
+                        if (strTmp.Substring(0, strKey.Length) == strKey)
                         {
-                            clsVar.sysServerUrl = strTmp.Substring(strPassTmp.Length, strTmp.Length - strPassTmp.Length);
+                            clsVar.sysServerUrl = strTmp.Substring(strKey.Length, strTmp.Length - strKey.Length);
                             continue;
                         }
                     }
 
-                    strPassTmp = "serverurlDocSo=";
-                    if (strTmp.Length > strPassTmp.Length)
+                    strKey = "serverurlDocSo=";
+                    if (strTmp.Length > strKey.Length)
                     {
-                        if (strTmp.Substring(0, strPassTmp.Length) == strPassTmp)
+                        if (strTmp.Substring(0, strKey.Length) == strKey)
                         {
-                            clsVar.sysServerUrlDocSo = strTmp.Substring(strPassTmp.Length, strTmp.Length - strPassTmp.Length);
+                            clsVar.sysServerUrlDocSo = strTmp.Substring(strKey.Length, strTmp.Length - strKey.Length);
                             continue;
                         }
                     }
 
-                    strPassTmp = "printer_name=";
-                    if (strTmp.Length > strPassTmp.Length)
+                    strKey = "printer_name=";
+                    if (strTmp.Length > strKey.Length)
                     {
-                        if (strTmp.Substring(0, strPassTmp.Length) == strPassTmp)
+                        if (strTmp.Substring(0, strKey.Length) == strKey)
                         {
-                            clsVar.receiptPrinterName = strTmp.Substring(strPassTmp.Length, strTmp.Length - strPassTmp.Length);
+                            clsVar.receiptPrinterName = strTmp.Substring(strKey.Length, strTmp.Length - strKey.Length);
                             continue;
                         }
                     }
 
-                    strPassTmp = "GioResetSoThuTu=";
-                    if (strTmp.Length > strPassTmp.Length)
+                    strKey = "GioResetSoThuTu=";
+                    if (strTmp.Length > strKey.Length)
                     {
-                        if (strTmp.Substring(0, strPassTmp.Length) == strPassTmp)
+                        if (strTmp.Substring(0, strKey.Length) == strKey)
                         {
-                            clsVar.GioResetSTT = strTmp.Substring(strPassTmp.Length, strTmp.Length - strPassTmp.Length);
+                            clsVar.GioResetSTT = strTmp.Substring(strKey.Length, strTmp.Length - strKey.Length);
                             continue;
                         }
                     }
