@@ -23,7 +23,7 @@ namespace CounterCaller
             }
             catch (Exception ex)
             {
-                sysHelper.sysHelperMain.MsgBox(ex.ToString(), true, "ExcuteReport");
+                sysHelperMain.MsgBox(ex.ToString(), true, "ExcuteReport");
             }
         }
 
@@ -37,7 +37,7 @@ namespace CounterCaller
             }
             catch (Exception ex)
             {
-                sysHelper.sysHelperMain.MsgBox(ex.ToString(), true, "setObjCrystalReport");
+                sysHelperMain.MsgBox(ex.ToString(), true, "setObjCrystalReport");
             }
             return bReturn;
         }
